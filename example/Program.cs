@@ -15,7 +15,8 @@ internal static class Program
         }
         foreach (var music in assets.Music)
         {
-            Console.WriteLine("Music " + music.Key + ": volume " + music.Value.Volume.ToString("0.##") + ", loop " + music.Value.Loop);
+            Console.WriteLine("Music " + music.Key + ": volume " + music.Value.Volume.ToString("0.##")
+                + ", loop " + music.Value.Loop);
         }
     }
 }
