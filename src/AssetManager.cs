@@ -37,9 +37,7 @@ internal sealed class AssetManager
         if (this.Textures.ContainsKey(name))
             return;
 
-        Texture tex = new Texture(fileName);
-
-        this.Textures.Add(name, tex);
+        this.Textures.Add(name, new Texture(fileName));
     }
 
     public void LoadSound(string name, string fileName)
@@ -49,10 +47,9 @@ internal sealed class AssetManager
 
         // The buffer is reachable only through the Sound; no separate reference is kept here.
         var buffer = new SoundBuffer(fileName);
-        var sound = new Sound(buffer);
         // Each name holds a single Sound, so playing it again restarts that one voice rather than
         // overlapping.
-        this.Sounds.Add(name, sound); 
+        this.Sounds.Add(name, new Sound(buffer));
     }
 
     public void LoadMusic(string name, string fileName)
